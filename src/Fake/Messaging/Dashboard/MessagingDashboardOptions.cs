@@ -1,0 +1,6 @@
+namespace Fake.Messaging.Dashboard;
+
+public class MessagingDashboardOptions
+{
+    public string? PathMatch { get; set; }
+}
