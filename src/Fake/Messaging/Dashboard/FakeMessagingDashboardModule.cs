@@ -1,4 +1,3 @@
-using Fake.Messaging.Dashboard;
 using Fake.Messaging;
 using Fake.Modularity;
 using Microsoft.Extensions.DependencyInjection;
