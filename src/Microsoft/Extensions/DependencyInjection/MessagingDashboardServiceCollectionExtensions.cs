@@ -1,3 +1,4 @@
+using Fake.Messaging;
 using Fake.Messaging.Admin;
 using Fake.Messaging.Dashboard;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -19,7 +20,7 @@ public static class MessagingDashboardServiceCollectionExtensions
         // when none exists, so registration order matters.
         services.TryAddTransient<IMessageOutboxAdminStore>(_ => NullMessageOutboxAdminStore.Instance);
         services.TryAddTransient<IMessageInboxAdminStore>(_ => NullMessageInboxAdminStore.Instance);
-        services.TryAddSingleton<Fake.Messaging.IMessageOutboxDispatcher>(_ => Fake.Messaging.NullMessageOutboxDispatcher.Instance);
+        services.TryAddSingleton<IMessageOutboxDispatcher>(_ => NullMessageOutboxDispatcher.Instance);
         services.TryAddScoped<MessagingDashboardApi>();
 
         return services;
